@@ -309,9 +309,10 @@ namespace 隧道测量V3._0版
         {
             foreach (DataGridViewRow row in this.DG.Rows)
             {
-                // Row numbers are rewritten on every row paint, so they follow inserts and
-                // deletes.
-                row.Cells[0].Value = row.Index + 1;
+                // Row numbers are checked on every row paint, so they follow inserts and
+                // deletes. Only a missing or wrong number is written, since each write repaints.
+                if (!row.IsNewRow && !Equals(row.Cells[0].Value, row.Index + 1))
+                    row.Cells[0].Value = row.Index + 1;
             }
         }
 

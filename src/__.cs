@@ -518,6 +518,7 @@ namespace 隧道测量V3._0版
             {
                 平曲线参数表 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"交点转线元参数.txt");
             }
+            JJ = 度分秒补全转换成度(JJ.ToString());
             for (int i = 0; i < (平曲线参数表.Length ); i++)
             {
                 string LC = 平曲线参数表[i];
@@ -529,9 +530,6 @@ namespace 隧道测量V3._0版
                     {
                         string BF = LC1[4];
                         double BF1 = 度分秒补全转换成度(BF);
-                        // Converted inside the loop. If several rows match A, JJ is converted
-                        // again from an already decimal value.
-                        JJ = 度分秒补全转换成度(JJ.ToString());
                         double S1 = System.Convert.ToDouble(LC1[0]);
                         double E1 =System.Convert.ToDouble(LC1[1]);
                         double D1 = System.Convert.ToDouble(LC1[2]);

@@ -58,7 +58,7 @@ namespace 隧道测量V3._0版
                     this.dataGridView1.Columns.Add("YH(AZ)", "YH(AZ)");
                     this.dataGridView1.Columns.Add("HZ", "HZ");
                     this.dataGridView1.Columns.Add("HZX", "HZX");
-                    this.dataGridView1.Columns.Add("HZY", "HHY");
+                    this.dataGridView1.Columns.Add("HZY", "HZY");
                     this.dataGridView1.Columns.Add("HZ(AZ)", "HZ(AZ)");
                 }
                 string[] lines = System.IO.File.ReadAllLines("隧道测量参数文件\\" + 项目.编辑名称 + "\\平曲线参数.txt");
@@ -717,7 +717,7 @@ namespace 隧道测量V3._0版
                         this.dataGridView1.Columns.Add("YH(AZ)", "YH(AZ)");
                         this.dataGridView1.Columns.Add("HZ", "HZ");
                         this.dataGridView1.Columns.Add("HZX", "HZX");
-                        this.dataGridView1.Columns.Add("HZY", "HHY");
+                        this.dataGridView1.Columns.Add("HZY", "HZY");
                         this.dataGridView1.Columns.Add("HZ(AZ)", "HZ(AZ)");
                     }
                     //表格宽度自定义

@@ -43,11 +43,11 @@ namespace 隧道测量V3._0版
                 }
             }
 
-            string[] files = Directory.GetFiles("隧道测量参数文件\\" + 隧道测量.当前打开项目名称 + "\\断面检测\\");
+            string[] files = Directory.GetFiles(Path.Combine("隧道测量参数文件", 隧道测量.当前打开项目名称, "断面检测"));
             foreach (string t in files)
             {
                 string fullname = t;
-                string wjm = fullname.Substring(fullname.LastIndexOf('\\') + 1);
+                string wjm = Path.GetFileName(fullname);
                 // The list shows measured file names without their extension. A name that is empty
                 // once the extension is removed is skipped.
                 string wjmqz = wjm.Substring(0, wjm.LastIndexOf('.'));

@@ -125,7 +125,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Value2
         {
-            get { object value; sheet.values.TryGetValue(Key(row1, column1), out value); return value; }
             set
             {
                 for (int row = row1; row <= row2; row++)
@@ -136,7 +135,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Merge(object Across) { sheet.merged.Add(this); return null; }
         public Range EntireColumn { get { return new Range(sheet, 1, column1, 65536, column2); } }
-        public object ColumnWidth { get { return sheet.columnWidth; } set { sheet.columnWidth = System.Convert.ToDouble(value); } }
+        public object ColumnWidth { set { sheet.columnWidth = System.Convert.ToDouble(value); } }
         public object AutoFit() { return null; }
         public Font Font { get; private set; }
         public object HorizontalAlignment { get; set; }

@@ -120,7 +120,7 @@ namespace Microsoft.Office.Interop.Excel
                 int row = row1 + System.Convert.ToInt32(RowIndex) - 1, column = column1 + System.Convert.ToInt32(ColumnIndex) - 1;
                 return new Range(sheet, row, column, row, column);
             }
-            set { sheet.values[Key(row1 + System.Convert.ToInt32(RowIndex) - 1, column1 + System.Convert.ToInt32(ColumnIndex) - 1)] = value; }
+            set { ((Range)this[RowIndex, ColumnIndex]).Value2 = value; }
         }
 
         public object Value2

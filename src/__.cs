@@ -367,6 +367,8 @@ namespace 隧道测量V3._0版
             double dd1 = Convert.ToDouble(dd);
             double mm1 = Convert.ToDouble(mm);
             double ss1 = Convert.ToDouble(ss);
+            // A negative angle carries its sign on the degrees only; the minutes and seconds take it too.
+            if (R1 < 0) { mm1 = -mm1; ss1 = -ss1; }
             double dd2 = dd1 + (mm1 + ss1 / 60.0) / 60.0;
             return dd2;          //输出测量的度分秒
         }
@@ -679,9 +681,10 @@ namespace 隧道测量V3._0版
             {
                 d = f.ToString();
             }
-            // The float cast and rounding can give 60 seconds, which is not carried into the
-            // minutes.
+            // The float cast and rounding can give 60 seconds; they are carried into the minutes,
+            // and 60 minutes into the degrees.
             double f1 = System.Convert.ToDouble(Math.Round((float)(((n10 - n) * 60 - f) * 60), 1));
+            if (f1 == 60) { f1 = 0; f++; if (f == 60) { f = 0; n++; } d = f.ToString("00"); }
             e = "0" + f1.ToString();
             if ((f1.ToString().IndexOf(".") == -1) && (f1.ToString().Length == 2))
             {
@@ -717,6 +720,8 @@ namespace 隧道测量V3._0版
                d = f.ToString();
             }
             double f1 = System.Convert.ToDouble(Math.Round((float)((Math.Abs((n10 - n) * 60) - f) * 60), 1));
+            // Rounded seconds of 60 are carried into the minutes, and 60 minutes into the degrees.
+            if (f1 == 60) { f1 = 0; f++; if (f == 60) { f = 0; n += Math.Sign(n10); } d = f.ToString("00"); }
             e = "0" + f1.ToString();
             if ((f1.ToString().IndexOf(".") == -1) && (f1.ToString().Length == 2))
             {

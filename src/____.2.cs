@@ -94,11 +94,12 @@ namespace 隧道测量V3._0版
                         if (α1 < 0d) { α1 += 360; }
                         double α2 = Math.Atan2(Y3 - Y2, X3 - X2) * 180 / Math.PI;
                         if (α2 < 0d) { α2 += 360; }
-                        // This is the deflection angle; its sign gives the turn direction. Only
-                        // values below -180 are wrapped. Example: α1 = 350 and α2 = 10 give 20. α1
-                        // = 10 and α2 = 350 give 340.
+                        // This is the deflection angle; its sign gives the turn direction. Values
+                        // beyond ±180 are wrapped. Example: α1 = 350 and α2 = 10 give 20. α1 = 10
+                        // and α2 = 350 give -20.
                         double αβ = α2 - α1;
                         if (αβ < -180d) { αβ += 360; }
+                        if (αβ > 180d) { αβ -= 360; }
                         // P1 and P2 are the shifts of the circular arc caused by the entry and
                         // exit spirals. Example: Ls1 = 100 and R = 500 give 0.8333 - 0.0003 ≈
                         // 0.833. With Ls = 0 the shift is 0.
@@ -112,17 +113,16 @@ namespace 隧道测量V3._0版
                         double m1 = Ls1 / 2 - Math.Pow(Ls1, 3) / (240 * Math.Pow(R, 2));
                         double m2 = Ls2 / 2 - Math.Pow(Ls2, 3) / (240 * Math.Pow(R, 2));
                         double T1, T2;
-                        // The sign of the P/sin correction depends on whether this side has a
-                        // spiral. The zero-length side takes the minus sign. With a deflection of
-                        // 0, sin is 0 and the correction divides by zero.
+                        // T1 takes the P/sin correction with the minus sign and T2 with the plus
+                        // sign. With a deflection of 0, sin is 0 and the correction divides by zero.
                         if (Ls1 == 0)
                         {
                             T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
                         }
-                        else { T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180); }
+                        else { T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180); }
                         if (Ls2 == 0)
                         {
-                            T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
+                            T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
                         }
                         else { T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180); }
                         // The constant is π/180. L is the arc length over the deflection plus half

@@ -524,13 +524,12 @@ namespace 隧道测量V3._0版
                 string[] arrdata = arr2[i].Split(',');
                 string[] arrdata2 = arr2[i + 1].Split(',');
 
-                // Columns 10 and 6 of each measured line give the point's x and y. Both get 100
-                // added, so this outline is drawn offset from the design section by 100 in each
-                // direction rather than on top of it.
-                double x1 = Convert.ToDouble(arrdata[10]) + 100;
-                double y1 = Convert.ToDouble(arrdata[6]) + 100;
-                double x2 = Convert.ToDouble(arrdata2[10]) + 100;
-                double y2 = Convert.ToDouble(arrdata2[6]) + 100;
+                // Columns 10 and 6 of each measured line give the point's x and y, so this outline
+                // is drawn on top of the design section.
+                double x1 = Convert.ToDouble(arrdata[10]);
+                double y1 = Convert.ToDouble(arrdata[6]);
+                double x2 = Convert.ToDouble(arrdata2[10]);
+                double y2 = Convert.ToDouble(arrdata2[6]);
 
                 double[] p1 = new double[3] { y1, x1, 0 };
                 double[] p2 = new double[3] { y2, x2, 0 };

@@ -46,6 +46,41 @@ namespace 隧道测量V3._0版
         }
 
         [Fact]
+        public void 方位角跨过零度的转角仍取180度以内()
+        {
+            using (临时项目 项目 = new 临时项目())
+            using (隧道测量 主窗体 = 窗体操作.打开主窗体())
+            {
+                // JD1 处方位角从 0° 转到 296.565°，即左转 63.435°；JD2 再右转回 0°
+                项目.写("平曲线参数.txt", "0,0,0\r\nJD1,1000,0,0,0,300\r\nJD2,1300,-600,0,0,300\r\n1700,-600\r\n");
+                DataGridView 表 = 窗体操作.控件<DataGridView>(窗体操作.打开(主窗体, "平曲线参数"), "dataGridView1");
+                double T = 300 * Math.Tan(Math.Atan(2) / 2);
+                Assert.Equal(T, Convert.ToDouble(表[2, 0].Value), 3);
+                Assert.Equal(-300.0, Convert.ToDouble(表[8, 0].Value));
+                Assert.Equal(1000 + T / Math.Sqrt(5), Convert.ToDouble(表[27, 0].Value), 2);
+                Assert.Equal(-2 * T / Math.Sqrt(5), Convert.ToDouble(表[28, 0].Value), 2);
+                // JD2 从负的方位角起算，曲线止于终点所在的直线上
+                Assert.Equal(-600, Convert.ToDouble(表[28, 1].Value), 2);
+            }
+        }
+
+        [Theory]
+        [InlineData(100, 50)]
+        [InlineData(50, 0)]
+        public void 不等长缓和曲线止于出口切线上距交点T2处(int Ls1, int Ls2)
+        {
+            using (临时项目 项目 = new 临时项目())
+            using (隧道测量 主窗体 = 窗体操作.打开主窗体())
+            {
+                项目.写("平曲线参数.txt", "0,0,0\r\nJD1,1000,0," + Ls1 + "," + Ls2 + ",400\r\n1500,500\r\n");
+                DataGridView 表 = 窗体操作.控件<DataGridView>(窗体操作.打开(主窗体, "平曲线参数"), "dataGridView1");
+                double T2 = Convert.ToDouble(表[3, 0].Value);
+                Assert.Equal(1000 + T2 / Math.Sqrt(2), Convert.ToDouble(表[27, 0].Value), 2);
+                Assert.Equal(T2 / Math.Sqrt(2), Convert.ToDouble(表[28, 0].Value), 2);
+            }
+        }
+
+        [Fact]
         public void 竖曲线表算出坡度切线长和线型()
         {
             using (临时项目 项目 = new 临时项目())

@@ -115,16 +115,8 @@ namespace 隧道测量V3._0版
                         double T1, T2;
                         // T1 takes the P/sin correction with the minus sign and T2 with the plus
                         // sign. With a deflection of 0, sin is 0 and the correction divides by zero.
-                        if (Ls1 == 0)
-                        {
-                            T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
-                        }
-                        else { T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180); }
-                        if (Ls2 == 0)
-                        {
-                            T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
-                        }
-                        else { T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180); }
+                        T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
+                        T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
                         // The constant is π/180. L is the arc length over the deflection plus half
                         // of each spiral. Example: R = 500, |αβ| = 30 and Ls1 = Ls2 = 100 give
                         // 261.80 + 100 = 361.80.

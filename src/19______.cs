@@ -120,34 +120,34 @@ namespace 隧道测量V3._0版
                     // DG_RowPostPaint fills in the row number.
                     DG.Rows.Add(null, arr[0], arr[1], arr[2], arr[3]);
                 }
-
-                // The flag is cleared so that loading the file does not count as an edit.
-                改变 = false;
-
-
-                //记录这个窗体的内容
-                ad.Initialize(this);
-
-
-                if (隧道测量.主窗体大小!= new Size(802,479))
-                {
-                    //宽按照起始宽度的倍数缩放
-                    float width = 隧道测量.主窗体大小.Width - 隧道测量.主窗体大小.Width / 802 * 2;
-                    //高按照起始高度的倍数缩放
-                    float height = 隧道测量.主窗体大小.Height - 隧道测量.主窗体大小.Height / 479 * 29;
-
-                    this.Size = new Size((int)width, (int)height);
-
-                    // Column widths keep the 52/125/205/205/195 ratios over 791. For example, a
-                    // width of 1600 makes column 0 equal to 1600*52/791 = 105.
-                    DG.Columns[0].Width = ((int)width * 52) / 791;
-                    DG.Columns[1].Width = ((int)width * 125) / 791;
-                    DG.Columns[2].Width = ((int)width * 205) / 791;
-                    DG.Columns[3].Width = ((int)width * 205) / 791;
-                    DG.Columns[4].Width = ((int)width * 195) / 791;
-                }
-
             }
+
+            // The flag is cleared so that loading the file does not count as an edit.
+            改变 = false;
+
+
+            //记录这个窗体的内容
+            ad.Initialize(this);
+
+
+            if (隧道测量.主窗体大小!= new Size(802,479))
+            {
+                //宽按照起始宽度的倍数缩放
+                float width = 隧道测量.主窗体大小.Width - 隧道测量.主窗体大小.Width / 802 * 2;
+                //高按照起始高度的倍数缩放
+                float height = 隧道测量.主窗体大小.Height - 隧道测量.主窗体大小.Height / 479 * 29;
+
+                this.Size = new Size((int)width, (int)height);
+
+                // Column widths keep the 52/125/205/205/195 ratios over 791. For example, a
+                // width of 1600 makes column 0 equal to 1600*52/791 = 105.
+                DG.Columns[0].Width = ((int)width * 52) / 791;
+                DG.Columns[1].Width = ((int)width * 125) / 791;
+                DG.Columns[2].Width = ((int)width * 205) / 791;
+                DG.Columns[3].Width = ((int)width * 205) / 791;
+                DG.Columns[4].Width = ((int)width * 195) / 791;
+            }
+
         }
 
 
@@ -226,13 +226,6 @@ namespace 隧道测量V3._0版
             int rows = DG.RowCount;
 
             string fileNamePath = "隧道测量参数文件\\" + 项目.编辑名称 + "\\导线点参数.txt";
-            // The file is truncated here, and the rows are appended to it one at a time further
-            // down.
-            StreamWriter writer = new StreamWriter(fileNamePath, false);
-            writer.Write(string.Empty);//清空文件
-            writer.Close();
-            writer.Dispose();
-
 
             //先选中空白行
             for (int i = 0; i < rows - 1; i++)
@@ -262,6 +255,13 @@ namespace 隧道测量V3._0版
                     return;
                 }
             }
+
+            // The file is truncated only once every row is complete, and the rows are appended to
+            // it one at a time below.
+            StreamWriter writer = new StreamWriter(fileNamePath, false);
+            writer.Write(string.Empty);//清空文件
+            writer.Close();
+            writer.Dispose();
 
 
             for (int i = 0; i < rowss - 1; i++)

@@ -164,6 +164,9 @@ namespace 隧道测量V3._0版
                 // Arc centre: R1 along the left normal (azimuth + 90°) from the element start.
                 double bx = q0 + Math.Cos((BF + 90) * Math.PI / 180) * R1;
                 double by = Y0 + Math.Sin((BF + 90) * Math.PI / 180) * R1;
+                // Arc midpoint: the start turned about the centre by JC, half the arc's angle.
+                double mx = bx + (q0 - bx) * Math.Cos(JC) - (Y0 - by) * Math.Sin(JC);
+                double my = by + (q0 - bx) * Math.Sin(JC) + (Y0 - by) * Math.Cos(JC);
                 double Xmin = 0;
                 double Xmax = 0;
                 double Ymin = 0;
@@ -196,11 +199,11 @@ namespace 隧道测量V3._0版
                     // false, so that row is skipped.
                     double temp = Math.Sqrt(R1 * R1 - (X坐标 - bx) * (X坐标 - bx));
                     double temp1 = 0;
-                    double temp2 = Math.Round(Y1, 3);
+                    double temp2 = Math.Round(Y坐标, 3);
                     double temp3 = Math.Round(by, 4);
                     double temp4 = Math.Round(temp3, 3);
-                    // The branch of the circle above or below the centre is chosen by which side
-                    // the element end lies on.
+                    // The branch of the circle above or below the centre is chosen by the side of
+                    // the centre on which the measured point lies.
                     if (temp2 > temp4)
                     {
                         temp1 = by + temp;
@@ -210,9 +213,9 @@ namespace 隧道测量V3._0版
                         temp1 = by - temp;
                     }
                     double Jdn差值 = Math.Abs(Y坐标 - temp1);
-                    // Rejects intersections outside the element's Y span, which would lie on the
-                    // circle but not on the arc.
-                    if (Math.Round(temp1, 3) >= Ymin && Math.Round(temp1, 3) <= Ymax)
+                    // Rejects intersections farther from the arc midpoint than the arc's ends, which
+                    // lie on the circle but not on the arc.
+                    if (Math.Round(Math.Sqrt((X坐标 - mx) * (X坐标 - mx) + (temp1 - my) * (temp1 - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
                     {
                         if (Jdn差值 < 超限判断)
                         {
@@ -269,6 +272,8 @@ namespace 隧道测量V3._0版
                 double Y1 = System.Convert.ToDouble(LC1[1]);
                 double bx = q0 + Math.Cos((BF + 90) * Math.PI / 180) * R1;
                 double by = Y0 + Math.Sin((BF + 90) * Math.PI / 180) * R1;
+                double mx = bx + (q0 - bx) * Math.Cos(JC) - (Y0 - by) * Math.Sin(JC);
+                double my = by + (q0 - bx) * Math.Sin(JC) + (Y0 - by) * Math.Cos(JC);
                 double Xmin = 0;
                 double Xmax = 0;
                 double Ymin = 0;
@@ -308,7 +313,9 @@ namespace 隧道测量V3._0版
                         temp1 = bx - temp;
                     }
                     double Jdn差值 = Math.Abs(X坐标 - temp1);
-                    if (Math.Round(temp1, 3) >= Ymin && Math.Round(temp1, 3) <= Ymax)
+                    // Only intersections no farther from the arc midpoint than its ends lie on the
+                    // arc.
+                    if (Math.Round(Math.Sqrt((temp1 - mx) * (temp1 - mx) + (Y坐标 - my) * (Y坐标 - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
                     {
                         if (Jdn差值 < 超限判断)
                         {
@@ -447,6 +454,8 @@ namespace 隧道测量V3._0版
                     double BF_8 = Clm1 + ((DL / 10) * 8 * (2 * R1 + (DL / 10) * 8 * dR)) * 90 / Math.PI;
                     double BF_9 = Clm1 + ((DL / 10) * 9 * (2 * R1 + (DL / 10) * 9 * dR)) * 90 / Math.PI;
                     double BF_x = Clm1 + (DL * (2 * R1 + DL * dR)) * 90 / Math.PI;
+                    // An azimuth that turns past north is wrapped once, as in 隧道径向.
+                    if (BF_x > 360) BF_x = BF_x - 360;
                     double x = D1 + (DL) * (Math.Cos(Clm1 * Math.PI / 180) + 4 * (Math.Cos(BF_1 * Math.PI / 180) + Math.Cos(BF_3 * Math.PI / 180) + Math.Cos(BF_5 * Math.PI / 180) + Math.Cos(BF_7 * Math.PI / 180) + Math.Cos(BF_9 * Math.PI / 180)) + 2 * (Math.Cos(BF_2 * Math.PI / 180) + Math.Cos(BF_4 * Math.PI / 180) + Math.Cos(BF_6 * Math.PI / 180) + Math.Cos(BF_8 * Math.PI / 180)) + Math.Cos(BF_x * Math.PI / 180)) / 30;
                     double y = N1 + (DL) * (Math.Sin(Clm1 * Math.PI / 180) + 4 * (Math.Sin(BF_1 * Math.PI / 180) + Math.Sin(BF_3 * Math.PI / 180) + Math.Sin(BF_5 * Math.PI / 180) + Math.Sin(BF_7 * Math.PI / 180) + Math.Sin(BF_9 * Math.PI / 180)) + 2 * (Math.Sin(BF_2 * Math.PI / 180) + Math.Sin(BF_4 * Math.PI / 180) + Math.Sin(BF_6 * Math.PI / 180) + Math.Sin(BF_8 * Math.PI / 180)) + Math.Sin(BF_x * Math.PI / 180)) / 30;
 

@@ -48,9 +48,9 @@ namespace 隧道测量V3._0版
             {
                 string fullname = t;
                 string wjm = Path.GetFileName(fullname);
-                // The list shows measured file names without their extension. A name that is empty
-                // once the extension is removed is skipped.
-                string wjmqz = wjm.Substring(0, wjm.LastIndexOf('.'));
+                // The list shows measured file names without their extension. A name without an
+                // extension, or empty once it is removed, is skipped.
+                string wjmqz = wjm.LastIndexOf('.') < 0 ? "" : wjm.Substring(0, wjm.LastIndexOf('.'));
                 if (wjmqz != "")
                 {
                     listBox2.Items.Add(wjmqz);
@@ -80,7 +80,7 @@ namespace 隧道测量V3._0版
             string strxmms = "隧道测量参数文件\\" + 隧道测量.当前打开项目名称 + "\\";
             string[] arr = System.IO.File.ReadAllLines(strxmms + strSelect + ".txt");
             int m = arr.Length;
-            if (m == 0)
+            if (m < 2)
             {
                 MessageBox.Show("断面参数有误");
                 return;
@@ -289,8 +289,11 @@ namespace 隧道测量V3._0版
             //根据设计断面的文字位置信息集中下面的文字
 
             Graphics g = this.CreateGraphics();
+            Font font = new Font("仿宋",6);
             // The label size is measured in screen pixels and divided by 10 to get drawing units.
-            SizeF sizef = g.MeasureString(strSelect,new Font("仿宋",6));
+            SizeF sizef = g.MeasureString(strSelect,font);
+            font.Dispose();
+            g.Dispose();
             double h = sizef.Height / 10f;
             double w = sizef.Width / 10f / 2f;
 
@@ -328,7 +331,7 @@ namespace 隧道测量V3._0版
             string strxmms = "隧道测量参数文件\\" + 隧道测量.当前打开项目名称 + "\\";
             string[] arr = System.IO.File.ReadAllLines(strxmms + strSelect + ".txt");
             int m = arr.Length;
-            if (m == 0)
+            if (m < 2)
             {
                 MessageBox.Show("设计断面参数有误");
                 return;
@@ -549,7 +552,10 @@ namespace 隧道测量V3._0版
             string strSelect3 = listBox2.SelectedItems[0].ToString();//选择的项目名字
 
             Graphics g = this.CreateGraphics();
-            SizeF sizef = g.MeasureString(strSelect3, new Font("微软雅黑", 6));
+            Font font = new Font("微软雅黑", 6);
+            SizeF sizef = g.MeasureString(strSelect3, font);
+            font.Dispose();
+            g.Dispose();
             double h = sizef.Height / 10f;
             double w = sizef.Width / 10f / 2f;
 

@@ -36,6 +36,7 @@ namespace 隧道测量V3._0版
                 窗体操作.控件<Button>(窗体, "button2").PerformClick();
                 Assert.Equal(new[] { "第2行导线参数不完整！" }, 应答.消息);
                 Assert.False(窗体.IsDisposed);
+                Assert.Equal("D1,100,200,10\r\nD2,150,250,12\r\n", 项目.读("导线点参数.txt"));
 
                 DG[3, 1].Value = "6";
                 窗体操作.控件<Button>(窗体, "button2").PerformClick();

@@ -169,8 +169,6 @@ namespace 隧道测量V3._0版
                 double my = by + (q0 - bx) * Math.Sin(JC) + (Y0 - by) * Math.Cos(JC);
                 double Xmin = 0;
                 double Xmax = 0;
-                double Ymin = 0;
-                double Ymax = 0;
                 if (q0 <= Math.Round(X0, 3)) 
                 {
                      Xmin = q0;
@@ -180,16 +178,6 @@ namespace 隧道测量V3._0版
                 { 
                     Xmax = q0;
                     Xmin = Math.Round(X0, 3);
-                }
-                if (Y0 <= Math.Round(Y1, 3))
-                {
-                    Ymin = Y0;
-                    Ymax = Math.Round(Y1, 3);
-                }
-                if (Y0 >= Math.Round(Y1, 3))
-                {
-                    Ymax = Y0;
-                    Ymin = Math.Round(Y1, 3);
                 }
                 // Only elements whose X span, rounded to 3 decimals, contains the point are
                 // considered.
@@ -276,8 +264,6 @@ namespace 隧道测量V3._0版
                 double my = by + (q0 - bx) * Math.Sin(JC) + (Y0 - by) * Math.Cos(JC);
                 double Xmin = 0;
                 double Xmax = 0;
-                double Ymin = 0;
-                double Ymax = 0;
                 if (Y0 <= Math.Round(Y1, 3))
                 {
                     Xmin = Y0;
@@ -287,16 +273,6 @@ namespace 隧道测量V3._0版
                 {
                     Xmax = Y0;
                     Xmin = Math.Round(Y1, 3);
-                }
-                if (q0 <= Math.Round(X0, 3))
-                {
-                    Ymin = q0;
-                    Ymax = Math.Round(X0, 3);
-                }
-                if (q0 >= Math.Round(X0, 3))
-                {
-                    Ymax = q0;
-                    Ymin = Math.Round(X0, 3);
                 }
                 if (Math.Round(Y坐标, 3) >= Xmin && Math.Round(Y坐标, 3) <= Xmax)
                 {

@@ -28,14 +28,13 @@ namespace 隧道测量V3._0版
             for (int i = 1; i < (测量记录.Length); i++)
             {
                 string[]  LC = 测量记录[i].Split(',');
-                double 行数记录总长数 = System.Convert.ToDouble(LC[3]);
+                double 线元长度 = System.Convert.ToDouble(LC[3]);
                 // The search starts mid-element and stays inside 0..length. Stepping outside ends
                 // the loop for that row without a result.
-                m = 行数记录总长数 / 2;
-                while (m >= 0 && m <= 行数记录总长数)
+                m = 线元长度 / 2;
+                while (m >= 0 && m <= 线元长度)
                 {
-                    string BF签字值处理 = LC[2];
-                    double BF = 度分秒补全转换成度(BF签字值处理);
+                    double BF = 度分秒补全转换成度(LC[2]);
                     double  Jd0km最小距离 = 0.0001;
                     double Jdnkm当前定位最大距离 =System.Convert.ToDouble(LC[3]);
                     double q0 =System.Convert.ToDouble(LC[0]);
@@ -52,7 +51,7 @@ namespace 隧道测量V3._0版
                     R2 = R1;
                     double dR = (R2 - R1) / (Jdnkm当前定位最大距离 - Jd0km最小距离);
 
-                    double DL = m - 0;
+                    double DL = m;
                     // Azimuth at distance s is BF + (s*R1 + s²*dR/2)*180/π in degrees; the 90/π
                     // form is the same thing. BF_1..BF_9 sample this at tenths of DL. For example,
                     // R1 = 1/500 and s = 50 adds about 5.73°.
@@ -88,7 +87,6 @@ namespace 隧道测量V3._0版
                         double B = 0;
                         string X1 = System.Convert.ToString(x1);
                         string Y1 = System.Convert.ToString(y1);
-                        string L1 = System.Convert.ToString(Q2);
                         double cx = X坐标 - x1;    //超限的坐标
                         double cy = Y坐标 - y1;
                         // Both arguments are scaled by the same factor, so Atan2 returns the plain
@@ -134,8 +132,8 @@ namespace 隧道测量V3._0版
         {
             string 偏移量 = "";           //根据径向坐标里程反算X,Y坐标
             double 超限判断 = 10000;     //装入算出的距测量坐标最小差值
-            double 定位坐标X = 10000;
-            string[] 径向返回值坐标 = new string[] { };
+            double 定位坐标Y = 10000;
+            string[] 返回值 = new string[] { };
             string[] 测量记录 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
             for (int i = 1; i < 测量记录.Length; i++)
             {
@@ -152,13 +150,13 @@ namespace 隧道测量V3._0版
                 }
                 double q0 = System.Convert.ToDouble(LC[0]);
                 double Y0 = System.Convert.ToDouble(LC[1]);
-                double BF处理测量值 = System.Convert.ToDouble(LC[3]);
+                double 弧长 = System.Convert.ToDouble(LC[3]);
                 double BF = 度分秒补全转换成度(LC[2]);
                 double R1 = System.Convert.ToDouble(LC[4]);
                 // Zero radius is replaced by a very large one, so a straight element is handled as
                 // a nearly flat arc.
                 if (R1 == 0) R1 = 10000000;
-                double JC = (float)(90 * BF处理测量值 / Math.PI / R1 * Math.PI / 180);
+                double JC = (float)(90 * 弧长 / Math.PI / R1 * Math.PI / 180);
                 double X0 = System.Convert.ToDouble(LC1[0]);
                 double Y1 = System.Convert.ToDouble(LC1[1]);
                 // Arc centre: R1 along the left normal (azimuth + 90°) from the element start.
@@ -185,45 +183,44 @@ namespace 隧道测量V3._0版
                 {
                     // When the line misses the circle, this is NaN. All NaN comparisons below are
                     // false, so that row is skipped.
-                    double temp = Math.Sqrt(R1 * R1 - (X坐标 - bx) * (X坐标 - bx));
-                    double temp1 = 0;
-                    double temp2 = Math.Round(Y坐标, 3);
-                    double temp3 = Math.Round(by, 4);
-                    double temp4 = Math.Round(temp3, 3);
+                    double 半弦长 = Math.Sqrt(R1 * R1 - (X坐标 - bx) * (X坐标 - bx));
+                    double 交点Y = 0;
+                    double 测点Y = Math.Round(Y坐标, 3);
+                    double 圆心Y = Math.Round(Math.Round(by, 4), 3);
                     // The branch of the circle above or below the centre is chosen by the side of
                     // the centre on which the measured point lies.
-                    if (temp2 > temp4)
+                    if (测点Y > 圆心Y)
                     {
-                        temp1 = by + temp;
+                        交点Y = by + 半弦长;
                     }
-                    if (temp2 <= temp4)
+                    if (测点Y <= 圆心Y)
                     {
-                        temp1 = by - temp;
+                        交点Y = by - 半弦长;
                     }
-                    double Jdn差值 = Math.Abs(Y坐标 - temp1);
+                    double Jdn差值 = Math.Abs(Y坐标 - 交点Y);
                     // Rejects intersections farther from the arc midpoint than the arc's ends, which
                     // lie on the circle but not on the arc.
-                    if (Math.Round(Math.Sqrt((X坐标 - mx) * (X坐标 - mx) + (temp1 - my) * (temp1 - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
+                    if (Math.Round(Math.Sqrt((X坐标 - mx) * (X坐标 - mx) + (交点Y - my) * (交点Y - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
                     {
                         if (Jdn差值 < 超限判断)
                         {
                             超限判断 = Math.Round(Jdn差值, 3);
-                            定位坐标X = temp1;
+                            定位坐标Y = 交点Y;
                         }
                         if (超限判断 >= 10000)
                         {
                             偏移量 = "超出范围";
-                            定位坐标X = Y坐标;
+                            定位坐标Y = Y坐标;
                         }
                         else 偏移量 = 超限判断.ToString();
                     }
                     // Overwritten for every row whose X span matches. Since 超限判断 persists, the
                     // last write still carries the smallest gap found.
-                    string[] r = new string[] { 偏移量, X坐标.ToString(), 定位坐标X.ToString() };
-                    径向返回值坐标 = r;
+                    string[] r = new string[] { 偏移量, X坐标.ToString(), 定位坐标Y.ToString() };
+                    返回值 = r;
                 }
             }
-            return 径向返回值坐标;
+            return 返回值;
         }
         /// <summary>
         /// Same as 水平方程 with X and Y swapped: a horizontal line Y = Y坐标 is intersected and the X
@@ -233,8 +230,8 @@ namespace 隧道测量V3._0版
         {
             string 偏移量 = "";           //根据径向坐标里程反算X,Y坐标
             double 超限判断 = 10000;     //装入算出的距测量坐标最小差值
-            double 定位坐标Y = 10000;
-            string[] 径向返回值坐标 = new string[] { };
+            double 定位坐标X = 10000;
+            string[] 返回值 = new string[] { };
             string[] 测量记录 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
             for (int i = 1; i < 测量记录.Length; i++)
             {
@@ -251,66 +248,66 @@ namespace 隧道测量V3._0版
                 }
                 double q0 = System.Convert.ToDouble(LC[0]);
                 double Y0 = System.Convert.ToDouble(LC[1]);
-                double BF处理测量值 = System.Convert.ToDouble(LC[3]);
+                double 弧长 = System.Convert.ToDouble(LC[3]);
                 double BF = 度分秒补全转换成度(LC[2]);
                 double R1 = System.Convert.ToDouble(LC[4]);
                 if (R1 == 0) R1 = 10000000;
-                double JC = (float)(90 * BF处理测量值 / Math.PI / R1 * Math.PI / 180);
+                double JC = (float)(90 * 弧长 / Math.PI / R1 * Math.PI / 180);
                 double X0 = System.Convert.ToDouble(LC1[0]);
                 double Y1 = System.Convert.ToDouble(LC1[1]);
                 double bx = q0 + Math.Cos((BF + 90) * Math.PI / 180) * R1;
                 double by = Y0 + Math.Sin((BF + 90) * Math.PI / 180) * R1;
                 double mx = bx + (q0 - bx) * Math.Cos(JC) - (Y0 - by) * Math.Sin(JC);
                 double my = by + (q0 - bx) * Math.Sin(JC) + (Y0 - by) * Math.Cos(JC);
-                double Xmin = 0;
-                double Xmax = 0;
+                double Ymin = 0;
+                double Ymax = 0;
                 if (Y0 <= Math.Round(Y1, 3))
                 {
-                    Xmin = Y0;
-                    Xmax = Math.Round(Y1, 3);
+                    Ymin = Y0;
+                    Ymax = Math.Round(Y1, 3);
                 }
                 if (Y0 >= Math.Round(Y1, 3))
                 {
-                    Xmax = Y0;
-                    Xmin = Math.Round(Y1, 3);
+                    Ymax = Y0;
+                    Ymin = Math.Round(Y1, 3);
                 }
-                if (Math.Round(Y坐标, 3) >= Xmin && Math.Round(Y坐标, 3) <= Xmax)
+                if (Math.Round(Y坐标, 3) >= Ymin && Math.Round(Y坐标, 3) <= Ymax)
                 {
-                    double temp = Math.Sqrt(R1 * R1 - (Y坐标 - by) * (Y坐标 - by));
-                    double temp1 = 0;
+                    double 半弦长 = Math.Sqrt(R1 * R1 - (Y坐标 - by) * (Y坐标 - by));
+                    double 交点X = 0;
                     // The circle branch is chosen by the side of the centre on which the measured
                     // point lies.
                     if(Math.Round(X坐标, 3) > bx)
                     {
-                        temp1 = bx + temp;
+                        交点X = bx + 半弦长;
                     }
                     if (Math.Round(X坐标, 3) <= bx)
                     {
-                        temp1 = bx - temp;
+                        交点X = bx - 半弦长;
                     }
-                    double Jdn差值 = Math.Abs(X坐标 - temp1);
+                    double Jdn差值 = Math.Abs(X坐标 - 交点X);
                     // Only intersections no farther from the arc midpoint than its ends lie on the
                     // arc.
-                    if (Math.Round(Math.Sqrt((temp1 - mx) * (temp1 - mx) + (Y坐标 - my) * (Y坐标 - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
+                    if (Math.Round(Math.Sqrt((交点X - mx) * (交点X - mx) + (Y坐标 - my) * (Y坐标 - my)), 3) <= Math.Round(Math.Sqrt((q0 - mx) * (q0 - mx) + (Y0 - my) * (Y0 - my)), 3))
                     {
                         if (Jdn差值 < 超限判断)
                         {
                             超限判断 = Math.Round(Jdn差值, 3);
-                            定位坐标Y = temp1;
+                            定位坐标X = 交点X;
                         }
                         if (超限判断 >= 10000)
                         {
                             偏移量 = "超出范围";
-                            定位坐标Y = X坐标;
+                            定位坐标X = X坐标;
                         }
                         else 偏移量 = 超限判断.ToString();
                     }
                     // Result order is offset, profile X, measured Y.
-                    string[] r = new string[] { 偏移量, 定位坐标Y.ToString(), Y坐标.ToString() };
-                    径向返回值坐标 = r;
+                    string[] r = new string[] { 偏移量, 定位坐标X.ToString(), Y坐标.ToString() };
+                    返回值 = r;
                 }
             }
-            return 径向返回值坐标;
+            return 返回值;
         }
         #endregion
 
@@ -328,7 +325,7 @@ namespace 隧道测量V3._0版
             string n = R1.ToString();
             string q1 = "";
             int i = n.IndexOf(".");
-            int n1 = Convert.ToInt16(n.Length);
+            int n1 = n.Length;
             int m = n1 - (i + 1);
             if (i == (-1))
                 q1 = n + ".00000";
@@ -366,10 +363,9 @@ namespace 隧道测量V3._0版
         /// </summary>
         public string[] 坐标反算(double X坐标, double Y坐标)
         {
-            string[] 终点坐标 = new string[] { };
             string[] 反算结果值 = new string[] { };
-            string[] 数据库里程数据x0 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"其他参数.txt");
-            string 计算方法 = 数据库里程数据x0[0];
+            string[] 其他参数 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"其他参数.txt");
+            string 计算方法 = 其他参数[0];
             string[] 平曲线参数表 = new string[] { };
             if (计算方法 == "积木法")
             {
@@ -379,7 +375,7 @@ namespace 隧道测量V3._0版
             {
                 平曲线参数表 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"交点转线元参数.txt");
             }
-            double m = 0;//定义里程
+            double L = 0;    //坐标偏移
             double Q2 = 90;
             string lc0 = 平曲线参数表[0];                            //坐标偏转
             string[] lc0_x1 = lc0.Split(',');
@@ -390,7 +386,7 @@ namespace 隧道测量V3._0版
             string S = 平曲线参数表[lc1];
             string[] lc1_z = S.Split(',');
             double Clm = System.Convert.ToDouble(lc1_z[1]);     //字符转化为浮点双精度
-            double y0 = Path_ch;
+            double 里程 = Path_ch;
             for (int i = 0; i < (平曲线参数表.Length); i++)
             {
                 string lc = 平曲线参数表[i];
@@ -399,10 +395,10 @@ namespace 隧道测量V3._0版
                 double ls = System.Convert.ToDouble(LC[0]);
                 // While the trial chainage stays inside this element, it is refined in place. Once
                 // it moves past, the next row continues from it.
-                while (y0 >= ls && y0 <= h1)
+                while (里程 >= ls && 里程 <= h1)
                 {
                     string BF = LC[4];
-                     double Clm1 = 度分秒补全转换成度(BF);
+                     double BF1 = 度分秒补全转换成度(BF);
                     double S1 = System.Convert.ToDouble(LC[0]);
                     double E1 =System.Convert.ToDouble(LC[1]);
                    double D1 = System.Convert.ToDouble(LC[2]);
@@ -419,25 +415,25 @@ namespace 隧道测量V3._0版
                     // Curvature changes linearly along the element, as in a clothoid. Equal
                     // chainages give division by zero.
                     double dR = (R2 - R1) / (E1 - S1);
-                    double DL = y0 - System.Convert.ToDouble(LC[0]);
-                    double BF_1 = Clm1 + ((DL / 10) * (2 * R1 + (DL / 10) * dR)) * 90 / Math.PI;
-                    double BF_2 = Clm1 + ((DL / 10) * 2 * (2 * R1 + (DL / 10) * 2 * dR)) * 90 / Math.PI;
-                    double BF_3 = Clm1 + ((DL / 10) * 3 * (2 * R1 + (DL / 10) * 3 * dR)) * 90 / Math.PI;
-                    double BF_4 = Clm1 + ((DL / 10) * 4 * (2 * R1 + (DL / 10) * 4 * dR)) * 90 / Math.PI;
-                    double BF_5 = Clm1 + ((DL / 10) * 5 * (2 * R1 + (DL / 10) * 5 * dR)) * 90 / Math.PI;
-                    double BF_6 = Clm1 + ((DL / 10) * 6 * (2 * R1 + (DL / 10) * 6 * dR)) * 90 / Math.PI;
-                    double BF_7 = Clm1 + ((DL / 10) * 7 * (2 * R1 + (DL / 10) * 7 * dR)) * 90 / Math.PI;
-                    double BF_8 = Clm1 + ((DL / 10) * 8 * (2 * R1 + (DL / 10) * 8 * dR)) * 90 / Math.PI;
-                    double BF_9 = Clm1 + ((DL / 10) * 9 * (2 * R1 + (DL / 10) * 9 * dR)) * 90 / Math.PI;
-                    double BF_x = Clm1 + (DL * (2 * R1 + DL * dR)) * 90 / Math.PI;
+                    double DL = 里程 - System.Convert.ToDouble(LC[0]);
+                    double BF_1 = BF1 + ((DL / 10) * (2 * R1 + (DL / 10) * dR)) * 90 / Math.PI;
+                    double BF_2 = BF1 + ((DL / 10) * 2 * (2 * R1 + (DL / 10) * 2 * dR)) * 90 / Math.PI;
+                    double BF_3 = BF1 + ((DL / 10) * 3 * (2 * R1 + (DL / 10) * 3 * dR)) * 90 / Math.PI;
+                    double BF_4 = BF1 + ((DL / 10) * 4 * (2 * R1 + (DL / 10) * 4 * dR)) * 90 / Math.PI;
+                    double BF_5 = BF1 + ((DL / 10) * 5 * (2 * R1 + (DL / 10) * 5 * dR)) * 90 / Math.PI;
+                    double BF_6 = BF1 + ((DL / 10) * 6 * (2 * R1 + (DL / 10) * 6 * dR)) * 90 / Math.PI;
+                    double BF_7 = BF1 + ((DL / 10) * 7 * (2 * R1 + (DL / 10) * 7 * dR)) * 90 / Math.PI;
+                    double BF_8 = BF1 + ((DL / 10) * 8 * (2 * R1 + (DL / 10) * 8 * dR)) * 90 / Math.PI;
+                    double BF_9 = BF1 + ((DL / 10) * 9 * (2 * R1 + (DL / 10) * 9 * dR)) * 90 / Math.PI;
+                    double BF_x = BF1 + (DL * (2 * R1 + DL * dR)) * 90 / Math.PI;
                     // An azimuth that turns past north is wrapped once, as in 隧道径向.
                     if (BF_x > 360) BF_x = BF_x - 360;
-                    double x = D1 + (DL) * (Math.Cos(Clm1 * Math.PI / 180) + 4 * (Math.Cos(BF_1 * Math.PI / 180) + Math.Cos(BF_3 * Math.PI / 180) + Math.Cos(BF_5 * Math.PI / 180) + Math.Cos(BF_7 * Math.PI / 180) + Math.Cos(BF_9 * Math.PI / 180)) + 2 * (Math.Cos(BF_2 * Math.PI / 180) + Math.Cos(BF_4 * Math.PI / 180) + Math.Cos(BF_6 * Math.PI / 180) + Math.Cos(BF_8 * Math.PI / 180)) + Math.Cos(BF_x * Math.PI / 180)) / 30;
-                    double y = N1 + (DL) * (Math.Sin(Clm1 * Math.PI / 180) + 4 * (Math.Sin(BF_1 * Math.PI / 180) + Math.Sin(BF_3 * Math.PI / 180) + Math.Sin(BF_5 * Math.PI / 180) + Math.Sin(BF_7 * Math.PI / 180) + Math.Sin(BF_9 * Math.PI / 180)) + 2 * (Math.Sin(BF_2 * Math.PI / 180) + Math.Sin(BF_4 * Math.PI / 180) + Math.Sin(BF_6 * Math.PI / 180) + Math.Sin(BF_8 * Math.PI / 180)) + Math.Sin(BF_x * Math.PI / 180)) / 30;
+                    double x = D1 + (DL) * (Math.Cos(BF1 * Math.PI / 180) + 4 * (Math.Cos(BF_1 * Math.PI / 180) + Math.Cos(BF_3 * Math.PI / 180) + Math.Cos(BF_5 * Math.PI / 180) + Math.Cos(BF_7 * Math.PI / 180) + Math.Cos(BF_9 * Math.PI / 180)) + 2 * (Math.Cos(BF_2 * Math.PI / 180) + Math.Cos(BF_4 * Math.PI / 180) + Math.Cos(BF_6 * Math.PI / 180) + Math.Cos(BF_8 * Math.PI / 180)) + Math.Cos(BF_x * Math.PI / 180)) / 30;
+                    double y = N1 + (DL) * (Math.Sin(BF1 * Math.PI / 180) + 4 * (Math.Sin(BF_1 * Math.PI / 180) + Math.Sin(BF_3 * Math.PI / 180) + Math.Sin(BF_5 * Math.PI / 180) + Math.Sin(BF_7 * Math.PI / 180) + Math.Sin(BF_9 * Math.PI / 180)) + 2 * (Math.Sin(BF_2 * Math.PI / 180) + Math.Sin(BF_4 * Math.PI / 180) + Math.Sin(BF_6 * Math.PI / 180) + Math.Sin(BF_8 * Math.PI / 180)) + Math.Sin(BF_x * Math.PI / 180)) / 30;
 
-                    // m is 0, so x1/y1 lie on the centreline.
-                    double x1 = Math.Round(x + m * Math.Cos(BF_x * Math.PI / 180 + Q2 * Math.PI / 180), 3);
-                    double y1 = Math.Round(y + m * Math.Sin(BF_x * Math.PI / 180 + Q2 * Math.PI / 180), 3);
+                    // L is 0, so x1/y1 lie on the centreline.
+                    double x1 = Math.Round(x + L * Math.Cos(BF_x * Math.PI / 180 + Q2 * Math.PI / 180), 3);
+                    double y1 = Math.Round(y + L * Math.Sin(BF_x * Math.PI / 180 + Q2 * Math.PI / 180), 3);
                     if (BF_x <= 360)
                     {
                         string LC_D = "0";
@@ -445,7 +441,6 @@ namespace 隧道测量V3._0版
                         double LDX = 0;
                         string X1 = System.Convert.ToString(x1);
                         string Y1 = System.Convert.ToString(y1);
-                        string L1 = System.Convert.ToString(Q2);
                         double cx = X坐标 - x1;    //超限的坐标
                         double cy = Y坐标 - y1;
                         double ch = Math.Atan2(cy * Math.PI / 180, cx * Math.PI / 180);
@@ -454,7 +449,7 @@ namespace 隧道测量V3._0版
                         // Convergence when the along-tangent error is within 0.5 mm.
                         if (Math.Abs(xz) <= 0.0005)
                         {
-                            LDM = Math.Round(y0, 3);                       //显示超限里程
+                            LDM = Math.Round(里程, 3);                       //显示超限里程
                             string lddm = this.小数转里程(LDM.ToString());
                             LDX = Math.Round(sj * Math.Sin(ch - BF_x * Math.PI / 180), 3);//显示超限距离
                             // Negative offset means left and positive means right. Substring(1)
@@ -465,21 +460,21 @@ namespace 隧道测量V3._0版
                             // Result: X, Y, formatted chainage, side text, raw chainage, signed
                             // offset.
                             string[] r = new string[] { X坐标.ToString(), Y坐标.ToString(), lddm, LC_D, LDM.ToString(), LDX.ToString() };
-                            终点坐标 = r;
+                            反算结果值 = r;
                             break;
                         }
                         else
                         {
                             // Newton-like step: chainage moves by the along-tangent error. The
                             // extra 0.1 mm ensures it keeps advancing past element ends.
-                            y0 = y0 + xz + 0.0001;
+                            里程 = 里程 + xz + 0.0001;
                         }
                     }
                     else break;
 
                 }
             }
-            return 终点坐标;
+            return 反算结果值;
             }
         #endregion
 
@@ -494,8 +489,8 @@ namespace 隧道测量V3._0版
             
             string[] 终点坐标 = new string[] { };
 
-            string[] 数据库里程数据x0 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"其他参数.txt");
-            string 计算方法 = 数据库里程数据x0[0];
+            string[] 其他参数 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + @"其他参数.txt");
+            string 计算方法 = 其他参数[0];
             string[] 平曲线参数表 = new string[] { };
             if (计算方法 == "积木法")
             {
@@ -554,7 +549,7 @@ namespace 隧道测量V3._0版
                         if (B < 0) B1 = "左 " + B.ToString().Substring(1) + "米";
                         string X1 = System.Convert.ToString(x1);
                         string Y1 = System.Convert.ToString(y1);
-                        string L1 = System.Convert.ToString(小数转度分秒(JJ));
+                        string L1 = 小数转度分秒(JJ);
                         // Result: chainage text, side text, angle text, X, Y, azimuth. The array
                         // is empty if A lies in no element.
                         string[] r = new string[] { A1, B1, L1, X1, Y1, bfj };
@@ -574,7 +569,6 @@ namespace 隧道测量V3._0版
         /// </summary>
         public string[] 线元坐标计算(double 起点里程, double 终点里程, double 起点X, double 起点Y, double 起点方位角, double 起点R, double 终点R)
         {
-            string[] 输出坐标x = { };
             double BF = 度分秒补全转换成度(起点方位角.ToString());
             double S0 = 起点里程;
             double S1 = 终点里程;
@@ -586,19 +580,18 @@ namespace 隧道测量V3._0版
             else if (起点R == 0) R1 = 起点R;
             if (终点R != 0) R2 = 1 / 终点R;
             else if (终点R == 0) R2 = 终点R;
-            // This is the rate of curvature change per metre, not the curvature itself.
-            double R = (R2 - R1) / (S1 - S0);  //曲率
+            double dR = (R2 - R1) / (S1 - S0);  //曲率变化率
             double DL = 终点里程 - S0;
-            double BF_1 = BF + ((DL / 10) * (2 * R1 + (DL / 10) * R)) * 90 / Math.PI;
-            double BF_2 = BF + ((DL / 10) * 2 * (2 * R1 + (DL / 10) * 2 * R)) * 90 / Math.PI;
-            double BF_3 = BF + ((DL / 10) * 3 * (2 * R1 + (DL / 10) * 3 * R)) * 90 / Math.PI;
-            double BF_4 = BF + ((DL / 10) * 4 * (2 * R1 + (DL / 10) * 4 * R)) * 90 / Math.PI;
-            double BF_5 = BF + ((DL / 10) * 5 * (2 * R1 + (DL / 10) * 5 * R)) * 90 / Math.PI;
-            double BF_6 = BF + ((DL / 10) * 6 * (2 * R1 + (DL / 10) * 6 * R)) * 90 / Math.PI;
-            double BF_7 = BF + ((DL / 10) * 7 * (2 * R1 + (DL / 10) * 7 * R)) * 90 / Math.PI;
-            double BF_8 = BF + ((DL / 10) * 8 * (2 * R1 + (DL / 10) * 8 * R)) * 90 / Math.PI;
-            double BF_9 = BF + ((DL / 10) * 9 * (2 * R1 + (DL / 10) * 9 * R)) * 90 / Math.PI;
-            double BF_x = BF + (DL * (2 * R1 + DL * R)) * 90 / Math.PI;
+            double BF_1 = BF + ((DL / 10) * (2 * R1 + (DL / 10) * dR)) * 90 / Math.PI;
+            double BF_2 = BF + ((DL / 10) * 2 * (2 * R1 + (DL / 10) * 2 * dR)) * 90 / Math.PI;
+            double BF_3 = BF + ((DL / 10) * 3 * (2 * R1 + (DL / 10) * 3 * dR)) * 90 / Math.PI;
+            double BF_4 = BF + ((DL / 10) * 4 * (2 * R1 + (DL / 10) * 4 * dR)) * 90 / Math.PI;
+            double BF_5 = BF + ((DL / 10) * 5 * (2 * R1 + (DL / 10) * 5 * dR)) * 90 / Math.PI;
+            double BF_6 = BF + ((DL / 10) * 6 * (2 * R1 + (DL / 10) * 6 * dR)) * 90 / Math.PI;
+            double BF_7 = BF + ((DL / 10) * 7 * (2 * R1 + (DL / 10) * 7 * dR)) * 90 / Math.PI;
+            double BF_8 = BF + ((DL / 10) * 8 * (2 * R1 + (DL / 10) * 8 * dR)) * 90 / Math.PI;
+            double BF_9 = BF + ((DL / 10) * 9 * (2 * R1 + (DL / 10) * 9 * dR)) * 90 / Math.PI;
+            double BF_x = BF + (DL * (2 * R1 + DL * dR)) * 90 / Math.PI;
             double x = x0 + (DL) * (Math.Cos(BF * Math.PI / 180) + 4 * (Math.Cos(BF_1 * Math.PI / 180) + Math.Cos(BF_3 * Math.PI / 180) + Math.Cos(BF_5 * Math.PI / 180) + Math.Cos(BF_7 * Math.PI / 180) + Math.Cos(BF_9 * Math.PI / 180)) + 2 * (Math.Cos(BF_2 * Math.PI / 180) + Math.Cos(BF_4 * Math.PI / 180) + Math.Cos(BF_6 * Math.PI / 180) + Math.Cos(BF_8 * Math.PI / 180)) + Math.Cos(BF_x * Math.PI / 180)) / 30;
             double y = y0 + (DL) * (Math.Sin(BF * Math.PI / 180) + 4 * (Math.Sin(BF_1 * Math.PI / 180) + Math.Sin(BF_3 * Math.PI / 180) + Math.Sin(BF_5 * Math.PI / 180) + Math.Sin(BF_7 * Math.PI / 180) + Math.Sin(BF_9 * Math.PI / 180)) + 2 * (Math.Sin(BF_2 * Math.PI / 180) + Math.Sin(BF_4 * Math.PI / 180) + Math.Sin(BF_6 * Math.PI / 180) + Math.Sin(BF_8 * Math.PI / 180)) + Math.Sin(BF_x * Math.PI / 180)) / 30;
             double X1 = Math.Round(x, 3);
@@ -607,8 +600,7 @@ namespace 隧道测量V3._0版
             string X1Y1 = System.Convert.ToString(X1);
             string Y1Y1 = System.Convert.ToString(Y1);
             string[] r = new string[] { X1Y1, Y1Y1, BF_Y };
-            输出坐标x = r;
-           return 输出坐标x;
+           return r;
         }
         #endregion
        
@@ -668,7 +660,7 @@ namespace 隧道测量V3._0版
             }
             // The float cast and rounding can give 60 seconds; they are carried into the minutes,
             // and 60 minutes into the degrees.
-            double f1 = System.Convert.ToDouble(Math.Round((float)(((n10 - n) * 60 - f) * 60), 1));
+            double f1 = Math.Round((float)(((n10 - n) * 60 - f) * 60), 1);
             if (f1 == 60) { f1 = 0; f++; if (f == 60) { f = 0; n++; } d = f.ToString("00"); }
             e = "0" + f1.ToString();
             if ((f1.ToString().IndexOf(".") == -1) && (f1.ToString().Length == 2))
@@ -679,7 +671,7 @@ namespace 隧道测量V3._0版
             {
                 e = f1.ToString();
             }
-            string n9 = System.Convert.ToString(n + "度" + d + "分" + e + "秒");
+            string n9 = n + "度" + d + "分" + e + "秒";
             return (n9);
         }
         #endregion
@@ -704,7 +696,7 @@ namespace 隧道测量V3._0版
             {
                d = f.ToString();
             }
-            double f1 = System.Convert.ToDouble(Math.Round((float)((Math.Abs((n10 - n) * 60) - f) * 60), 1));
+            double f1 = Math.Round((float)((Math.Abs((n10 - n) * 60) - f) * 60), 1);
             // Rounded seconds of 60 are carried into the minutes, and 60 minutes into the degrees.
             if (f1 == 60) { f1 = 0; f++; if (f == 60) { f = 0; n += Math.Sign(n10); } d = f.ToString("00"); }
             e = "0" + f1.ToString();
@@ -718,12 +710,12 @@ namespace 隧道测量V3._0版
             }
             // The seconds' decimal point is removed, so tenths of a second become the fifth
             // decimal digit.
-            string n9 = System.Convert.ToString(n + "." + d.ToString() + e.Replace(".", ""));
+            string n9 = n + "." + d + e.Replace(".", "");
             return (n9);
         }
     #endregion
 
-        #region 连接的s送指令
+        #region 连接的发送指令
         /// <summary>
         /// Measurement command string for each total-station brand, sent over the serial link. An
         /// unknown brand returns an empty string.

@@ -17,17 +17,17 @@ namespace 隧道测量V3._0版
             string[] 返回数据坐标值 = new string[]{};
             // Running minimum of |offset| across all rows, so the closest profile element wins.
             double 超限判断 = 100000;
-            string[] 测量记录 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
+            string[] 断面参数 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
             double L = 0;    //坐标偏移
             double Q2 = 90;       //坐标偏转
 
-            string[] 行数记录总长 = 测量记录[1].Split(',');
+            string[] 行数记录总长 = 断面参数[1].Split(',');
             double m = 0;//定义里程
 
             // Row 0 is skipped, so the profile file must have a header line.
-            for (int i = 1; i < (测量记录.Length); i++)
+            for (int i = 1; i < (断面参数.Length); i++)
             {
-                string[]  LC = 测量记录[i].Split(',');
+                string[]  LC = 断面参数[i].Split(',');
                 double 线元长度 = System.Convert.ToDouble(LC[3]);
                 // The search starts mid-element and stays inside 0..length. Stepping outside ends
                 // the loop for that row without a result.
@@ -134,19 +134,19 @@ namespace 隧道测量V3._0版
             double 超限判断 = 10000;     //装入算出的距测量坐标最小差值
             double 定位坐标Y = 10000;
             string[] 返回值 = new string[] { };
-            string[] 测量记录 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
-            for (int i = 1; i < 测量记录.Length; i++)
+            string[] 断面参数 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
+            for (int i = 1; i < 断面参数.Length; i++)
             {
                 string[] LC;
                 string[] LC1;
-                LC = 测量记录[i].Split(',');
-                if (i == (测量记录.Length) - 1)
+                LC = 断面参数[i].Split(',');
+                if (i == (断面参数.Length) - 1)
                 {
-                    LC1 = 测量记录[1].Split(',');
+                    LC1 = 断面参数[1].Split(',');
                 }
                 else
                 {
-                    LC1 = 测量记录[i + 1].Split(',');
+                    LC1 = 断面参数[i + 1].Split(',');
                 }
                 double q0 = System.Convert.ToDouble(LC[0]);
                 double Y0 = System.Convert.ToDouble(LC[1]);
@@ -232,19 +232,19 @@ namespace 隧道测量V3._0版
             double 超限判断 = 10000;     //装入算出的距测量坐标最小差值
             double 定位坐标X = 10000;
             string[] 返回值 = new string[] { };
-            string[] 测量记录 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
-            for (int i = 1; i < 测量记录.Length; i++)
+            string[] 断面参数 = System.IO.File.ReadAllLines(@"隧道测量参数文件\" + 隧道测量.当前打开项目名称 + @"\" + 断面名称 + @".txt");
+            for (int i = 1; i < 断面参数.Length; i++)
             {
                 string[] LC;
                 string[] LC1;
-                LC = 测量记录[i].Split(',');
-                if (i == (测量记录.Length) - 1)
+                LC = 断面参数[i].Split(',');
+                if (i == (断面参数.Length) - 1)
                 {
-                    LC1 = 测量记录[1].Split(',');
+                    LC1 = 断面参数[1].Split(',');
                 }
                 else
                 {
-                    LC1 = 测量记录[i + 1].Split(',');
+                    LC1 = 断面参数[i + 1].Split(',');
                 }
                 double q0 = System.Convert.ToDouble(LC[0]);
                 double Y0 = System.Convert.ToDouble(LC[1]);

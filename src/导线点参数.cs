@@ -60,7 +60,7 @@ namespace 隧道测量V3._0版
 
             DG.RowHeadersVisible = false;
 
-            DG.Location = new Point(6, 65); ;
+            DG.Location = new Point(6, 65);
             DG.Size = new Size(785, 315);
 
             if (DG.ColumnCount < 1) //如果还没有创建列，则创建列
@@ -180,8 +180,7 @@ namespace 隧道测量V3._0版
         {
             DG.RowTemplate.Height = 30;
 
-            string strRowIndex = DG.CurrentCell.RowIndex.ToString();
-            int rowIndex = Convert.ToInt16(strRowIndex);
+            int rowIndex = DG.CurrentCell.RowIndex;
 
 
             // The blank row goes in above the current row, or above the new-row placeholder if
@@ -200,11 +199,9 @@ namespace 隧道测量V3._0版
             }
             else
             {
-                string strRowIndex = DG.CurrentCell.RowIndex.ToString();
-                int rowIndex = Convert.ToInt16(strRowIndex);
+                int rowIndex = DG.CurrentCell.RowIndex;
 
-                string count = DG.RowCount.ToString();
-                int countrow = Convert.ToInt16(count);
+                int countrow = DG.RowCount;
 
                 // The last row is the new-row placeholder, which the grid cannot remove, so the
                 // method returns without a message.

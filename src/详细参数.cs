@@ -117,10 +117,10 @@ namespace 隧道测量V3._0版
                         // sign. With a deflection of 0, sin is 0 and the correction divides by zero.
                         T1 = (P1 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m1 - P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
                         T2 = (P2 + R) * Math.Tan(Math.Abs(αβ) * Math.PI / 180 / 2) + m2 + P / Math.Sin(Math.Abs(αβ) * Math.PI / 180);
-                        // The constant is π/180. L is the arc length over the deflection plus half
+                        // L is the arc length over the deflection plus half
                         // of each spiral. Example: R = 500, |αβ| = 30 and Ls1 = Ls2 = 100 give
                         // 261.80 + 100 = 361.80.
-                        double L = 0.01745329251994329500 * R * Math.Abs(αβ) + (Ls1 + Ls2) / 2;
+                        double L = Math.PI / 180 * R * Math.Abs(αβ) + (Ls1 + Ls2) / 2;
                         // 500 blank rows are added on every pass, so row i-1 always exists. The
                         // blank rows are stripped after the loop.
                         dataGridView1.Rows.Add(500);
@@ -503,7 +503,7 @@ namespace 隧道测量V3._0版
                         range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThick, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Color.Black.ToArgb());
                         for (int i = 0; i < dataGridView1.ColumnCount; i++)
                         {
-                            excel.Cells[2, i + 1] = dataGridView1.Columns[i].HeaderText.ToString();
+                            excel.Cells[2, i + 1] = dataGridView1.Columns[i].HeaderText;
                         }
 
                         //判断DataGridView中的值是否为空，空的话则生成EXCEL时为空
@@ -543,10 +543,10 @@ namespace 隧道测量V3._0版
 
                         System.GC.Collect();
 
-                        MessageBox.Show("数据已经成功导出到：" + saveFileDialog.FileName.ToString(), "导出完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("数据已经成功导出到：" + saveFileDialog.FileName, "导出完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         label2.Visible = false;
                         // This opens the saved file with the program associated with .xls files.
-                        System.Diagnostics.Process.Start(saveFileDialog.FileName.ToString());//打开对应路径的文件
+                        System.Diagnostics.Process.Start(saveFileDialog.FileName);//打开对应路径的文件
                     }
                 }
             }
@@ -615,7 +615,7 @@ namespace 隧道测量V3._0版
                         range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThick, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, Color.Black.ToArgb());
                         for (int i = 0; i < dataGridView1.ColumnCount; i++)
                         {
-                            excel.Cells[2, i + 1] = dataGridView1.Columns[i].HeaderText.ToString();
+                            excel.Cells[2, i + 1] = dataGridView1.Columns[i].HeaderText;
                         }
 
                         //判断DataGridView中的值是否为空，空的话则生成EXCEL时为空
@@ -651,9 +651,9 @@ namespace 隧道测量V3._0版
 
                         System.GC.Collect();
 
-                        MessageBox.Show("数据已经成功导出到：" + saveFileDialog.FileName.ToString(), "导出完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("数据已经成功导出到：" + saveFileDialog.FileName, "导出完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         label2.Visible = false;
-                        System.Diagnostics.Process.Start(saveFileDialog.FileName.ToString());//打开对应路径的文件
+                        System.Diagnostics.Process.Start(saveFileDialog.FileName);//打开对应路径的文件
                     }
                 }
             }

@@ -202,7 +202,7 @@ namespace 隧道测量V3._0版
 
                 double x1 = Convert.ToDouble(arrdata[0]);
                 double y1 = Convert.ToDouble(arrdata[1]);
-                double fwj = Convert.ToDouble(arrdata[3]);
+                double 长度 = Convert.ToDouble(arrdata[3]);
                 double r = Convert.ToDouble(arrdata[4]);
 
                 方法 xhl = new 方法();
@@ -213,18 +213,18 @@ namespace 隧道测量V3._0版
                 double x2, y2;
                 if (r == 0)
                 {
-                    // When r is 0 the segment is straight: fwj is its length and fwjshu its
+                    // When r is 0 the segment is straight: 长度 runs along fwjshu, its
                     // azimuth, measured from the x axis toward y.
-                    x2 = x1 + Math.Cos(fwjshu * Math.PI / 180) * fwj;
-                    y2 = y1 + Math.Sin(fwjshu * Math.PI / 180) * fwj;
+                    x2 = x1 + Math.Cos(fwjshu * Math.PI / 180) * 长度;
+                    y2 = y1 + Math.Sin(fwjshu * Math.PI / 180) * 长度;
                 }
                 else
                 {
                     //方位角修正后距离
-                    double d = fwj * 90 / Math.PI / r * Math.PI / 180;
-                    // d is fwj / (2r) in radians: the arc length fwj turns through an angle 2d on
+                    double d = 长度 * 90 / Math.PI / r * Math.PI / 180;
+                    // d is 长度 / (2r) in radians: an arc of 长度 turns through an angle 2d on
                     // radius r. The end point lies along the chord of length 2r·sin(d), turned d
-                    // from the start azimuth. For example, r = 5 and fwj = 5 give d = 0.5, a chord
+                    // from the start azimuth. For example, r = 5 and 长度 = 5 give d = 0.5, a chord
                     // of about 4.794, and a chord direction of azimuth + 0.5 rad.
                     x2 = x1 + 2 * r * Math.Sin(d) * Math.Cos(fwjshu * Math.PI / 180 + d);//修正后x坐标
                     y2 = y1 + 2 * r * Math.Sin(d) * Math.Sin(fwjshu * Math.PI / 180 + d);//修正后y坐标
@@ -441,7 +441,7 @@ namespace 隧道测量V3._0版
 
                 double x1 = Convert.ToDouble(arrdata[0]);
                 double y1 = Convert.ToDouble(arrdata[1]);
-                double fwj = Convert.ToDouble(arrdata[3]);
+                double 长度 = Convert.ToDouble(arrdata[3]);
                 double r = Convert.ToDouble(arrdata[4]);
 
                 方法 xhl = new 方法();
@@ -450,13 +450,13 @@ namespace 隧道测量V3._0版
                 double x2, y2;
                 if (r == 0)
                 {
-                    x2 = x1 + Math.Cos(fwjshu * Math.PI / 180) * fwj;
-                    y2 = y1 + Math.Sin(fwjshu * Math.PI / 180) * fwj;
+                    x2 = x1 + Math.Cos(fwjshu * Math.PI / 180) * 长度;
+                    y2 = y1 + Math.Sin(fwjshu * Math.PI / 180) * 长度;
                 }
                 else
                 {
                     //方位角修正后距离
-                    double d = fwj * 90 / Math.PI / r * Math.PI / 180;
+                    double d = 长度 * 90 / Math.PI / r * Math.PI / 180;
                     x2 = x1 + 2 * r * Math.Sin(d) * Math.Cos(fwjshu * Math.PI / 180 + d);//修正后x坐标
                     y2 = y1 + 2 * r * Math.Sin(d) * Math.Sin(fwjshu * Math.PI / 180 + d);//修正后y坐标
                 }
@@ -549,11 +549,9 @@ namespace 隧道测量V3._0版
 
             //根据设计断面的文字位置信息集中下面的文字
 
-            string strSelect3 = listBox2.SelectedItems[0].ToString();//选择的项目名字
-
             Graphics g = this.CreateGraphics();
             Font font = new Font("微软雅黑", 6);
-            SizeF sizef = g.MeasureString(strSelect3, font);
+            SizeF sizef = g.MeasureString(strSelect2, font);
             font.Dispose();
             g.Dispose();
             double h = sizef.Height / 10f;
@@ -571,7 +569,7 @@ namespace 隧道测量V3._0版
                     BindingFlags.InvokeMethod,
                     null,
                     dscon,
-                    new object[] { strSelect3, p, 0.6 }
+                    new object[] { strSelect2, p, 0.6 }
                     );
         }
         private void 绘制断面_SizeChanged(object sender, EventArgs e)
